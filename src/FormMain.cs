@@ -363,7 +363,7 @@ namespace WelreVan
 				string strOrigHashString=string.Empty;
 
 				// pubKey.xml
-				strOrigHashString="11-0B-E3-DA-A1-DB-07-46-E2-7F-B4-DC-FE-26-16-93-0B-F3-9B-9E-43-76-ED-0C-79-79-3E-92-B1-B5-43-6C-9C-6C-28-8A-A5-31-F8-6A-58-66-32-CD-12-B9-B2-2E-F8-50-3E-B5-B4-9E-E5-87-F5-53-D5-DF-77-1E-8E-EF";
+				strOrigHashString="31-7C-9A-A2-BD-14-EF-C6-D1-7D-D6-A9-09-B5-9A-A2-9D-C1-9B-9E-8E-D5-04-66-52-47-C1-0F-E8-0A-4E-77-6A-75-85-36-8A-0A-D1-37-D9-76-C0-29-D5-36-E7-B1-87-91-19-3B-DC-BC-AA-AA-17-74-29-5E-10-CC-97-74";
 				
 				// Errechnen des Hashwertes auf der Datei
 				byte[] hashValue=shaM.ComputeHash(data);
