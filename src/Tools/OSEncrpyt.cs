@@ -27,7 +27,7 @@ namespace WelreVan.Tools
                     RijndaelManaged encAlg = new RijndaelManaged();
                     encAlg.Key = key;
                     ICryptoTransform encryptor = encAlg.CreateEncryptor();
-                    using (FileStream fsIn = new FileStream(sourceFile, FileMode.Open))
+                    using (FileStream fsIn = new FileStream(sourceFile, FileMode.Open, FileAccess.Read))
                     {
                         using (FileStream fsOut = new FileStream(destFile, FileMode.Create))
                         {
