@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 
 namespace WelreVan.DAL
@@ -48,11 +47,6 @@ namespace WelreVan.DAL
 			protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
 			{
 				return new DateienRow(builder);
-			}
-
-			protected override Type GetRowType()
-			{
-				return typeof(DateienRow);
 			}
 		}
 
