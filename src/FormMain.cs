@@ -203,6 +203,7 @@ namespace WelreVan
 				{
 					this.Cursor=Cursors.Default;
 					System.Windows.Forms.MessageBox.Show(string.Format("Die Datei »{0}« konnte nicht verschlüsselt werden.{1}{2}", roDateien.InputFileName, nl, ex.Message), "Fehler beim Verschlüsseln der Datei", System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Hand);
+					continue;
 				}
 				
 				Application.DoEvents();
@@ -216,8 +217,8 @@ namespace WelreVan
 					// (Dateinamen) Ergebnis
 					roDateien.Key=Path.GetFileName(_KeyFileName);
 
-					// Only rows whose key file was written reach the log. Rows whose file
-					// encryption failed can still land here if the key step succeeds.
+					// Only rows whose file and key file were both written reach the log; a
+					// failed file encryption skips the key step.
 					_dsResult.Tables[0].ImportRow(roDateien);
 				}
 				else
