@@ -189,12 +189,12 @@ namespace WelreVan
 				roDateien.KeyFileName=_KeyFileName;
 				// A fresh PIN is drawn per file and kept on the row, because the key step below
 				// needs the same value used for the file.
-				roDateien.Password=OSEncrpyt.GeneratePIN();
+				roDateien.Password=OSEncrypt.GeneratePIN();
 				
 				// Datei verschlüsseln
 				try
 				{
-					OSEncrpyt.EncryptFile(roDateien.Password, roDateien.InputFileName, roDateien.OutputFileName);
+					OSEncrypt.EncryptFile(roDateien.Password, roDateien.InputFileName, roDateien.OutputFileName);
 					// Counts only file encryption; a failed key step below does not lower this
 					// count.
 					_CounterSuccess++;

@@ -8,7 +8,7 @@ namespace WelreVan.Tools
     /// Output layout: 32-byte salt, then the IV (16 bytes for the default AES block), then the
     /// ciphertext of the source file.
     /// </summary>
-    public sealed class OSEncrpyt
+    public sealed class OSEncrypt
     {
         public static void EncryptFile(string password, string sourceFile, string destFile)
         {
