@@ -41,7 +41,7 @@ namespace WelreVan.Tools
         }
         private static void WriteFileContents(string fileName, ref byte[] data)
         {
-            using (BinaryWriter writer = new BinaryWriter((Stream)File.Create(fileName)))
+            using (BinaryWriter writer = new BinaryWriter(File.Create(fileName)))
             {
                 writer.Write(data);
                 writer.Flush();
@@ -64,7 +64,7 @@ namespace WelreVan.Tools
                 // Copies only the public parameters into a second provider, so the encryption uses
                 // no private key even when the XML holds one.
                 offlineProvider.ImportParameters(keyProvider.ExportParameters(false));
-                byte[] passwordBytes = buf.GetBytes((string)sPasswd);
+                byte[] passwordBytes = buf.GetBytes(sPasswd);
                 // false selects PKCS#1 v1.5 padding; with a 2048-bit key the UTF-8 password may be
                 // at most 256 - 11 = 245 bytes, or Encrypt throws.
                 byte[] encrypted = offlineProvider.Encrypt(passwordBytes, false);

@@ -41,7 +41,7 @@ namespace WelreVan.Tools
                                 {
                                     // A Read of 0 ends the loop; writing that empty chunk changes
                                     // nothing.
-                                    size = csOut.Read(buffer, 0, 1024);
+                                    size = csOut.Read(buffer, 0, buffer.Length);
                                     fsOut.Write(buffer, 0, size);
                                 } while (size > 0);
                                 csOut.Close();
