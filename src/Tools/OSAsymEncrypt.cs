@@ -57,14 +57,14 @@ namespace WelreVan.Tools
             String sPublicKeyFilename = Path.Combine(Application.StartupPath, "PubKey.xml");
             try
             {
-                Encoding buf = new UTF8Encoding();
+                Encoding encoding = new UTF8Encoding();
                 RSACryptoServiceProvider keyProvider = new RSACryptoServiceProvider();
                 keyProvider.FromXmlString(sXMLPublicKey);
                 RSACryptoServiceProvider offlineProvider = new RSACryptoServiceProvider();
                 // Copies only the public parameters into a second provider, so the encryption uses
                 // no private key even when the XML holds one.
                 offlineProvider.ImportParameters(keyProvider.ExportParameters(false));
-                byte[] passwordBytes = buf.GetBytes(sPasswd);
+                byte[] passwordBytes = encoding.GetBytes(sPasswd);
                 // false selects PKCS#1 v1.5 padding; with a 2048-bit key the UTF-8 password may be
                 // at most 256 - 11 = 245 bytes, or Encrypt throws.
                 byte[] encrypted = offlineProvider.Encrypt(passwordBytes, false);
